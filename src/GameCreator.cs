@@ -11,7 +11,7 @@ namespace OrangeBoxes
         // list of coordinates in this order could arbitrarily set filled spaces
         List<String> RowCoordinates = new List<String>() { "A", "B", "C", "D", "E", "F","G", "H", "I", "J" , "K", "L", "M", "N", "O", "P", "Q", "R", "X", "S", "T", "U", "V", "W", "Y", "Z" };
 
-        // list of game codes in the form of: horizontal: W, vertical: H, and a list of the filled in spaces
+        // list of game codes in the form of: vertical: H, horizontal: W, and a list of the filled in spaces
         List<String> Game_Codes = new List<String>() {
             // 1-10
             "1 x 2 x 00", "2 x 2 x B1", "3 x 3 x A0-A2-C0-C2", "2 x 2 x A0-B1", "2 x 3 x A1-B1", "2 x 3 x A1-B2", "2 x 3 x 00", "2 x 3 x B1", "3 x 3 x A2-B1-C0", "3 x 3 x A2-C0-C1",
@@ -40,8 +40,8 @@ namespace OrangeBoxes
             String[] gameCodeSplit = gameCode.Replace(" ","").Split('x');
             // Codes must have exactly two 'x' separators after spaces are removed, e.g. "4 x 3 x
             // A1-B1" splits into "4", "3" and "A1-B1"; a non-number or missing part throws.
-            int gameWidth = int.Parse(gameCodeSplit[0]);
-            int gameHeight = int.Parse(gameCodeSplit[1]);
+            int gameHeight = int.Parse(gameCodeSplit[0]);
+            int gameWidth = int.Parse(gameCodeSplit[1]);
 
             // get filled in spaces if they exist
             if (gameCodeSplit[2] != "00")
@@ -62,8 +62,8 @@ namespace OrangeBoxes
                 }
             }
 
-            // return tuple with width, height and a list of the coordinates of the filled in spaces
-            return Tuple.Create(gameWidth, gameHeight, filledSpaces);
+            // return tuple with height, width and a list of the coordinates of the filled in spaces
+            return Tuple.Create(gameHeight, gameWidth, filledSpaces);
         }
 
         /// <summary>
