@@ -32,7 +32,7 @@ namespace OrangeBoxes
             int lastActiveLevel = Settings.LastActiveLevel;
             int levelCounter = 1;
 
-            Button gameLevelButton_4th = null;
+            Button gameLevelButton_active = null;
             List<Button> gameLevelButtons_before = new List<Button>();
             List<Button> gameLevelButtons_after = new List<Button>();
 
@@ -77,7 +77,7 @@ namespace OrangeBoxes
                     // Only one level can equal lastActiveLevel. If it is 0 or beyond the level
                     // count, no current-level button is made and only the other two groups are
                     // listed.
-                    gameLevelButton_4th = button;
+                    gameLevelButton_active = button;
                 }
                 // Button after active level (disabled)
                 else
@@ -92,8 +92,8 @@ namespace OrangeBoxes
                 levelCounter++;
             }
             // Add these buttons in correct ordering (1. active level, 2. locked levels, 3. completed levels)
-            if(gameLevelButton_4th != null)
-                Lyt_Buttons.Children.Add(gameLevelButton_4th);
+            if(gameLevelButton_active != null)
+                Lyt_Buttons.Children.Add(gameLevelButton_active);
 
             // Locked levels are listed before completed ones, so the current level sits on top and
             // finished levels come last.
