@@ -75,7 +75,6 @@ namespace OrangeBoxes
         }
         public EndPage(int level, string gameCode, bool isSuccess, int move, bool isReplay)
         {
-            this.gameCreator = new GameCreator();
             InitializeComponent();
             BindingContext = this;
             LevelNumber = level;
@@ -132,8 +131,8 @@ namespace OrangeBoxes
         {
             // The first GamePage argument is true when the level was won or was already a replay,
             // so a restart after a win counts as a replay.
-            var level = Is_Success || IsReplay;
-            Navigation.PushAsync(new GamePage(level, LevelNumber, GameCode, false));
+            var isReplay = Is_Success || IsReplay;
+            Navigation.PushAsync(new GamePage(isReplay, LevelNumber, GameCode, false));
         }
 
         void Btn_NewGame_Clicked(object sender, EventArgs e)
