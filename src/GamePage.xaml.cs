@@ -16,7 +16,7 @@ namespace OrangeBoxes
         int LevelNumber { get; set; }
         int Row = 3;
         int Column = 3;
-        private int _numberOfMoves { get; set; }
+        private int _numberOfMoves;
         Grid _grid;
 
         bool IsReplay;
@@ -43,15 +43,13 @@ namespace OrangeBoxes
             {
                 var model = gameCreator.Decode(gameCode);
 
-                var LastActiveGame = Settings.LastActiveLevel;
-
                 LevelNumber = level;
                 GameCode = gameCode;
                 Row = model.Item1;
                 Column = model.Item2;
                 // When advancing to the next level, it counts as a replay only if that level is
                 // below the last active one; otherwise the caller's flag is used.
-                IsReplay = openNext ? level < LastActiveGame : isReplay;
+                IsReplay = openNext ? level < Settings.LastActiveLevel : isReplay;
                 // Item3 lists (row, column) pairs; Init_Game matches them against (i, j) in that
                 // order to disable tiles.
                 EmptyBoxes.AddRange(model.Item3);
@@ -168,7 +166,7 @@ namespace OrangeBoxes
             int y = int.Parse(xyContext[1]);
             Change_Background(btn);
             // Row-major index, e.g. in a 3x3 grid the tile at x = 1, y = 2 is 2 * 3 + 1 = 7.
-            int i = ((y) * Column + (x));
+            int i = y * Column + x;
             // Only the same-row neighbours are flipped, and the left or right one is skipped at
             // the matching border so the flip cannot wrap into the adjacent row.
             if (x == 0) // left border
